@@ -358,7 +358,7 @@ namespace FlyClock
 						TimeSpan timeSpan = DateTime.Now - this.PreDataTime;
 						if (timeSpan.TotalSeconds < (double)int.Parse(Properties.Settings.Default.NoStopSeconds))
 						{
-							this.tick = this.PreTickCount + timeSpan.Seconds;
+							this.tick = this.PreTickCount + (int)timeSpan.TotalSeconds;
 						}
 					}
 				}
@@ -523,12 +523,12 @@ namespace FlyClock
 					// Forcing the last entry to mode 1 means the schedule always ends with the
 					// clock shown for the final stretch.
 					this.cil.m_cdinfolist[this.cil.length - 1].mode = 1;
-					if (this.cil.m_cdinfolist[0].sec > 0)
-					{
-						this.cil.index = 0;
-						this.timer3.Interval = this.cil.m_cdinfolist[0].sec * 1000;
-						this.timer3.Start();
-					}
+				}
+				if (this.cil.length > 0 && this.cil.m_cdinfolist[0].sec > 0)
+				{
+					this.cil.index = 0;
+					this.timer3.Interval = this.cil.m_cdinfolist[0].sec * 1000;
+					this.timer3.Start();
 				}
 			}
 			if (e.ProgressPercentage == 6)
