@@ -396,7 +396,7 @@ namespace FlyClock
 					this.PreDataTime = DateTime.Now;
 					this.PreTickCount = this.tick;
 					this.tick = 0;
-					if (Properties.Settings.Default.EnableStopMusic)
+					if (Properties.Settings.Default.EnableTipMusic || Properties.Settings.Default.EnableStopMusic)
 					{
 						NativeWIN32.mciSendString("close myDivece", null, 0, new IntPtr(0));
 					}

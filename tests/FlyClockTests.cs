@@ -92,12 +92,14 @@ namespace FlyClock.Tests
 		[Fact]
 		public void AClosedShowStopsTheCountWhichResumesWhenTheFileReopensSoon()
 		{
-			using (ClockRun run = new ClockRun(s => s.TotalSeconds = "600"))
+			using (ClockRun run = new ClockRun(s => { s.TotalSeconds = "600"; s.tipSecond = "599"; s.EnableStopMusic = false; }))
 			{
 				Form show = run.Window(ClockRun.Show);
 				ClockRun.Until(() => run.Text == "09:58");
 				run.Do(() => show.Close());
 				ClockRun.Until(() => run.Text == "10:00");
+				// The tip sound that played is closed with the show, so its alias is free again.
+				Assert.Equal(263, run.On(() => NativeWIN32.mciSendString("close myDivece", null, 0, IntPtr.Zero)));
 				Thread.Sleep(2000);
 				Assert.Equal("10:00", run.Text);
 				run.Window(ClockRun.Show);
