@@ -649,7 +649,7 @@ namespace FlyClock
 						}
 						else
 						{
-							StringBuilder stringBuilder = new StringBuilder();
+							StringBuilder stringBuilder = new StringBuilder(50);
 							NativeWIN32.mciGetErrorString(num2, stringBuilder, 50);
 							MessageBox.Show(stringBuilder.ToString());
 						}
@@ -699,7 +699,7 @@ namespace FlyClock
 						}
 						else
 						{
-							StringBuilder stringBuilder2 = new StringBuilder();
+							StringBuilder stringBuilder2 = new StringBuilder(50);
 							NativeWIN32.mciGetErrorString(num3, stringBuilder2, 50);
 							MessageBox.Show(stringBuilder2.ToString());
 						}
