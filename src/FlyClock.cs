@@ -97,7 +97,7 @@ namespace FlyClock
 
 		private string getPPTNameFromTitle(string buf)
 		{
-			string[] array = Properties.Settings.Default.Pre_PPT_Show_fix.ToString().Split(new char[]
+			string[] array = Properties.Settings.Default.Pre_PPT_Show_fix.Split(new char[]
 			{
 				'|'
 			});
@@ -120,7 +120,7 @@ namespace FlyClock
 
 		private string getFileNameFromTitle(string buf)
 		{
-			string[] array = Properties.Settings.Default.Last_PPT_File_fix.ToString().Split(new char[]
+			string[] array = Properties.Settings.Default.Last_PPT_File_fix.Split(new char[]
 			{
 				'|'
 			});
@@ -245,7 +245,7 @@ namespace FlyClock
 					}
 					// A different show window replacing the old one while still in mode 2 restarts
 					// the count: stop (0), restore (6), then start (1).
-					if (lastMode == 2 && (IntPtr)wil.lastWhnd != wil.GetSlidePPT().Whnd)
+					if (lastMode == 2 && wil.lastWhnd != wil.GetSlidePPT().Whnd)
 					{
 						this.reportMessage(0);
 						this.reportMessage(6);
@@ -356,7 +356,7 @@ namespace FlyClock
 					if (wil.GetSlidePPT().WTitle == this.PrePPTName)
 					{
 						TimeSpan timeSpan = DateTime.Now - this.PreDataTime;
-						if (timeSpan.TotalSeconds < (double)int.Parse(Properties.Settings.Default.NoStopSeconds))
+						if (timeSpan.TotalSeconds < int.Parse(Properties.Settings.Default.NoStopSeconds))
 						{
 							this.tick = this.PreTickCount + (int)timeSpan.TotalSeconds;
 						}
@@ -398,7 +398,7 @@ namespace FlyClock
 					this.tick = 0;
 					if (Properties.Settings.Default.EnableTipMusic || Properties.Settings.Default.EnableStopMusic)
 					{
-						NativeWIN32.mciSendString("close myDivece", null, 0, new IntPtr(0));
+						NativeWIN32.mciSendString("close myDivece", null, 0, IntPtr.Zero);
 					}
 					base.TopMost = true;
 				}
@@ -558,12 +558,12 @@ namespace FlyClock
 				int red = 0;
 				if (this.label1.ForeColor.R > 20 && this.label1.ForeColor.R < 255)
 				{
-					red = (int)(this.label1.ForeColor.R - 5);
+					red = this.label1.ForeColor.R - 5;
 				}
 				// With an opaque background, the transparency key is set just off the text colour
 				// so neither text nor background is keyed out. Example: text (200,100,50) gives
 				// key (195,100,50). Red at or below 20, or at 255, gives red 0.
-				base.TransparencyKey = Color.FromArgb(red, (int)this.label1.ForeColor.G, (int)this.label1.ForeColor.B);
+				base.TransparencyKey = Color.FromArgb(red, this.label1.ForeColor.G, this.label1.ForeColor.B);
 			}
 			if (Properties.Settings.Default.displaytime)
 			{
@@ -633,7 +633,7 @@ namespace FlyClock
 							text = Path.GetTempPath() + "tipMusic.wav";
 							if (!File.Exists(text))
 							{
-								System.IO.Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.tipMusic.wav");
+								Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.tipMusic.wav");
 								byte[] array = new byte[manifestResourceStream.Length];
 								manifestResourceStream.Read(array, 0, array.Length);
 								FileStream fileStream = new FileStream(text, FileMode.OpenOrCreate, FileAccess.Write);
@@ -642,10 +642,10 @@ namespace FlyClock
 								fileStream.Close();
 							}
 						}
-						int num2 = NativeWIN32.mciSendString("open \"" + text + "\" alias myDivece", null, 0, new IntPtr(0));
+						int num2 = NativeWIN32.mciSendString("open \"" + text + "\" alias myDivece", null, 0, IntPtr.Zero);
 						if (num2 == 0)
 						{
-							NativeWIN32.mciSendString("play myDivece", null, 0, new IntPtr(0));
+							NativeWIN32.mciSendString("play myDivece", null, 0, IntPtr.Zero);
 						}
 						else
 						{
@@ -660,7 +660,7 @@ namespace FlyClock
 				if (num == 0 && this.tipPlay)
 				{
 					this.tipPlay = false;
-					NativeWIN32.mciSendString("close myDivece", null, 0, new IntPtr(0));
+					NativeWIN32.mciSendString("close myDivece", null, 0, IntPtr.Zero);
 					return;
 				}
 			}
@@ -683,7 +683,7 @@ namespace FlyClock
 							text2 = Path.GetTempPath() + "StopMusic.wav";
 							if (!File.Exists(text2))
 							{
-								System.IO.Stream manifestResourceStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.StopMusic.wav");
+								Stream manifestResourceStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.StopMusic.wav");
 								byte[] array2 = new byte[manifestResourceStream2.Length];
 								manifestResourceStream2.Read(array2, 0, array2.Length);
 								FileStream fileStream2 = new FileStream(text2, FileMode.OpenOrCreate, FileAccess.Write);
@@ -692,10 +692,10 @@ namespace FlyClock
 								fileStream2.Close();
 							}
 						}
-						int num3 = NativeWIN32.mciSendString("open \"" + text2 + "\" alias myDivece", null, 0, new IntPtr(0));
+						int num3 = NativeWIN32.mciSendString("open \"" + text2 + "\" alias myDivece", null, 0, IntPtr.Zero);
 						if (num3 == 0)
 						{
-							NativeWIN32.mciSendString("play myDivece", null, 0, new IntPtr(0));
+							NativeWIN32.mciSendString("play myDivece", null, 0, IntPtr.Zero);
 						}
 						else
 						{
@@ -803,7 +803,7 @@ namespace FlyClock
 		{
 			this.isChildWndShow = true;
 			Settings settings = new Settings();
-			settings.changeCXY = (Settings.changeCXYD)Delegate.Combine(settings.changeCXY, new Settings.changeCXYD(this.changeCXCY));
+			settings.changeCXY += this.changeCXCY;
 			settings.StartPosition = FormStartPosition.Manual;
 			settings.Location = new Point(base.Location.X, base.Location.Y + base.Height);
 			if (settings.ShowDialog(this) == DialogResult.OK)
@@ -844,15 +844,7 @@ namespace FlyClock
 			DateTime t = new DateTime(2000, 1, 1, 0, 0, 0);
 			TimeSpan span = new TimeSpan(0, 0, Convert.ToInt32(sc));
 			DateTime dateTime = t + span;
-			return string.Concat(new object[]
-			{
-				dateTime.Hour,
-				"时",
-				dateTime.Minute,
-				"分",
-				dateTime.Second,
-				"秒"
-			});
+			return dateTime.Hour + "时" + dateTime.Minute + "分" + dateTime.Second + "秒";
 		}
 
 		private void addToolStripMenuItem_Click(object sender, EventArgs e)
@@ -868,7 +860,7 @@ namespace FlyClock
 				{
 					commonData.ItemSpStr
 				}, StringSplitOptions.RemoveEmptyEntries);
-				List<string> list = array.ToList<string>();
+				List<string> list = array.ToList();
 				bool flag = false;
 				DateTime t = new DateTime(2000, 1, 1, 0, 0, 0);
 				// The picker value is moved onto 2000-01-01 so the subtraction yields only the
@@ -927,13 +919,11 @@ namespace FlyClock
 						commonData.ItemSpStr
 					}, StringSplitOptions.RemoveEmptyEntries);
 					string text = "";
-					int num = 0;
-					num = 0;
-					for (; num < array.Length; num++)
+					for (int i = 0; i < array.Length; i++)
 					{
-						if (array[num].IndexOf(wTitle, 0) < 0)
+						if (array[i].IndexOf(wTitle, 0) < 0)
 						{
-							text = text + array[num] + commonData.ItemSpStr;
+							text = text + array[i] + commonData.ItemSpStr;
 						}
 					}
 					if (text.Length > 0)
@@ -1088,7 +1078,7 @@ namespace FlyClock
 					string text = Path.GetTempPath() + "tipMusic.wav";
 					if (!File.Exists(text))
 					{
-						System.IO.Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.tipMusic.wav");
+						Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.tipMusic.wav");
 						byte[] array = new byte[manifestResourceStream.Length];
 						manifestResourceStream.Read(array, 0, array.Length);
 						FileStream fileStream = new FileStream(text, FileMode.OpenOrCreate, FileAccess.Write);
@@ -1104,7 +1094,7 @@ namespace FlyClock
 					string text2 = Path.GetTempPath() + "StopMusic.wav";
 					if (!File.Exists(text2))
 					{
-						System.IO.Stream manifestResourceStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.StopMusic.wav");
+						Stream manifestResourceStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.StopMusic.wav");
 						byte[] array2 = new byte[manifestResourceStream2.Length];
 						manifestResourceStream2.Read(array2, 0, array2.Length);
 						FileStream fileStream2 = new FileStream(text2, FileMode.OpenOrCreate, FileAccess.Write);
@@ -1120,8 +1110,7 @@ namespace FlyClock
 			{
 				MessageBox.Show("music file error!");
 			}
-			Rectangle workingArea = default(Rectangle);
-			workingArea = Screen.PrimaryScreen.WorkingArea;
+			Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
 			Point winPos = Properties.Settings.Default.winPos;
 			// A saved position beyond the primary working area (less 5 px) is reset to 10.
 			if (winPos.X > workingArea.Width - 5)
