@@ -125,24 +125,24 @@ namespace FlyClock
 				'|'
 			});
 			string text = Regex.Replace(buf, "\\s", "");
-			string text2 = "";
+			string result = "";
 			for (int i = 0; i < array.Length; i++)
 			{
 				if (text.IndexOf(array[i]) > 0)
 				{
-					string text3 = buf.ToLower();
-					string value = ".ppt";
-					string value2 = ".pptx";
+					string lowerTitle = buf.ToLower();
+					string ppt = ".ppt";
+					string pptx = ".pptx";
 					// Cuts the title after the later match of ".ppt" or ".pptx". Example: "a.pptx
 					// - App" gives 5 and 6, so "a.pptx" is kept. A missing extension yields 3 from
 					// -1 + 4.
-					int num = text3.LastIndexOf(value) + value.Length;
-					int num2 = text3.LastIndexOf(value2) + value2.Length;
-					int num3 = (num > num2) ? num : num2;
-					text2 = buf.Substring(0, num3);
+					int pptEnd = lowerTitle.LastIndexOf(ppt) + ppt.Length;
+					int pptxEnd = lowerTitle.LastIndexOf(pptx) + pptx.Length;
+					int end = (pptEnd > pptxEnd) ? pptEnd : pptxEnd;
+					result = buf.Substring(0, end);
 				}
 			}
-			return text2;
+			return result;
 		}
 
 		private void Hide_Main_Win()
@@ -151,15 +151,15 @@ namespace FlyClock
 			{
 				return;
 			}
-			double num = this.Opacity;
+			double opacity = this.Opacity;
 			// Fades over about 30 steps of 40 ms. Example: opacity 0.9 drops 0.03 per step and
 			// stops once below 0.05, about 1.1 s. DoEvents keeps the UI painting during the loop.
-			double num2 = num / 30.0;
+			double step = opacity / 30.0;
 			while (true)
 			{
-				num -= num2;
-				this.Opacity = num;
-				if (num < 0.05)
+				opacity -= step;
+				this.Opacity = opacity;
+				if (opacity < 0.05)
 				{
 					break;
 				}
@@ -205,8 +205,8 @@ namespace FlyClock
 				}, IntPtr.Zero);
 				wil.NormalList(si);
 				resetWIL();
-				int num = wil.PPTShowMode();
-				if (num == 0)
+				int mode = wil.PPTShowMode();
+				if (mode == 0)
 				{
 					if (lastMode == 2 || lastMode == 3)
 					{
@@ -218,7 +218,7 @@ namespace FlyClock
 					this.reportMessage(4);
 					lastMode = 0;
 				}
-				if (num == 1)
+				if (mode == 1)
 				{
 					if (lastMode == 2 || lastMode == 3)
 					{
@@ -228,7 +228,7 @@ namespace FlyClock
 					this.reportMessage(4);
 					lastMode = 1;
 				}
-				if (num == 2)
+				if (mode == 2)
 				{
 					if (lastMode == 0 || lastMode == 1)
 					{
@@ -264,7 +264,7 @@ namespace FlyClock
 					lastMode = 2;
 					wil.lastWhnd = wil.GetSlidePPT().Whnd;
 				}
-				if (num == 3)
+				if (mode == 3)
 				{
 					if ((lastMode == 0 || lastMode == 1) && Properties.Settings.Default.Hide_MainWin_Allways)
 					{
@@ -447,25 +447,25 @@ namespace FlyClock
 				// 显示计时动作
 				if (!Properties.Settings.Default.displaytime)
 				{
-					int num;
+					int countDownSec;
 					TimeSpan timeSpan3;
 					if (wil.Length > 0)
 					{
-						num = wil.GetAt(0).CountDownSec;
-						timeSpan3 = new TimeSpan(0, 0, num);
+						countDownSec = wil.GetAt(0).CountDownSec;
+						timeSpan3 = new TimeSpan(0, 0, countDownSec);
 					}
 					else
 					{
 						timeSpan3 = new TimeSpan(0, 0, getIntFromString(Properties.Settings.Default.TotalSeconds));
-						num = getIntFromString(Properties.Settings.Default.TotalSeconds);
+						countDownSec = getIntFromString(Properties.Settings.Default.TotalSeconds);
 					}
-					if (num < 3600)
+					if (countDownSec < 3600)
 					{
 						this.label1.Text = timeSpan3.Minutes.ToString("D2") + ":" + timeSpan3.Seconds.ToString("D2");
 					}
 					else
 					{
-						if (num < 86400)
+						if (countDownSec < 86400)
 						{
 							this.label1.Text = timeSpan3.Hours.ToString("D2") + ":" + timeSpan3.Minutes.ToString("D2") + ":" + timeSpan3.Seconds.ToString("D2");
 						}
@@ -488,10 +488,10 @@ namespace FlyClock
 			{
 				this.cil.reset();
 				this.inWinCtrlProc = true;
-				int ss = getIntFromString(Properties.Settings.Default.hide_MainWin_Start_sec);
+				int startSec = getIntFromString(Properties.Settings.Default.hide_MainWin_Start_sec);
 				if (Properties.Settings.Default.show_MainWin_Start)
 				{
-					this.cil.Add(0, ss);
+					this.cil.Add(0, startSec);
 				}
 
 				if (Properties.Settings.Default.show_MainWin_End)
@@ -504,12 +504,12 @@ namespace FlyClock
 					// 0 or shows on mode 1. Example: countdown 600, start 10, total 60, spacing
 					// 20, show 5 gives hide at 10 s, show at 540, then hide 545, show 560, hide
 					// 565, show 580. The clock returns exactly `totalSec` before the end.
-					int sec = CountDownSec - totalSec - ss;
+					int sec = CountDownSec - totalSec - startSec;
 					this.cil.Add(1, sec);
 					// show_MainWin_end_SpSec must be nonzero, or this division throws. The loop
-					// adds num+1 alternating entries.
-					int num = totalSec / spSec;
-					for (int i = 0; i <= num; i++)
+					// adds steps+1 alternating entries.
+					int steps = totalSec / spSec;
+					for (int i = 0; i <= steps; i++)
 					{
 						if (i % 2 == 0)
 						{
@@ -599,17 +599,17 @@ namespace FlyClock
 		private void timer1_Tick(object sender, EventArgs e)
 		{
 			this.tick++;
-			int num = this.curPPTShowCDS - this.tick;
-			if (num >= 0)
+			int remainSec = this.curPPTShowCDS - this.tick;
+			if (remainSec >= 0)
 			{
-				TimeSpan timeSpan = new TimeSpan(0, 0, num);
-				if (num < 3600)
+				TimeSpan timeSpan = new TimeSpan(0, 0, remainSec);
+				if (remainSec < 3600)
 				{
 					this.label1.Text = timeSpan.Minutes.ToString("D2") + ":" + timeSpan.Seconds.ToString("D2");
 				}
 				else
 				{
-					if (num < 86400)
+					if (remainSec < 86400)
 					{
 						this.label1.Text = timeSpan.Hours.ToString("D2") + ":" + timeSpan.Minutes.ToString("D2") + ":" + timeSpan.Seconds.ToString("D2");
 					}
@@ -620,44 +620,44 @@ namespace FlyClock
 				}
 				this.label1.ForeColor = Properties.Settings.Default.FrontColor;
 				this.BackColor = Properties.Settings.Default.BackColor;
-				if (num == this.getIntFromString(Properties.Settings.Default.tipSecond) && !this.tipPlay)
+				if (remainSec == this.getIntFromString(Properties.Settings.Default.tipSecond) && !this.tipPlay)
 				{
 					this.tipPlay = true;
-					string text = Properties.Settings.Default.TipMusic;
+					string tipMusic = Properties.Settings.Default.TipMusic;
 					if (Properties.Settings.Default.EnableTipMusic)
 					{
 						// A missing configured file falls back to a temp copy of the embedded
 						// sound, written once and reused.
-						if (!File.Exists(text))
+						if (!File.Exists(tipMusic))
 						{
-							text = Path.GetTempPath() + "tipMusic.wav";
-							if (!File.Exists(text))
+							tipMusic = Path.GetTempPath() + "tipMusic.wav";
+							if (!File.Exists(tipMusic))
 							{
 								Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.tipMusic.wav");
 								byte[] array = new byte[manifestResourceStream.Length];
 								manifestResourceStream.Read(array, 0, array.Length);
-								FileStream fileStream = new FileStream(text, FileMode.OpenOrCreate, FileAccess.Write);
+								FileStream fileStream = new FileStream(tipMusic, FileMode.OpenOrCreate, FileAccess.Write);
 								fileStream.Write(array, 0, array.Length);
 								fileStream.Flush();
 								fileStream.Close();
 							}
 						}
-						int num2 = NativeWIN32.mciSendString("open \"" + text + "\" alias myDivece", null, 0, IntPtr.Zero);
-						if (num2 == 0)
+						int mciError = NativeWIN32.mciSendString("open \"" + tipMusic + "\" alias myDivece", null, 0, IntPtr.Zero);
+						if (mciError == 0)
 						{
 							NativeWIN32.mciSendString("play myDivece", null, 0, IntPtr.Zero);
 						}
 						else
 						{
 							StringBuilder stringBuilder = new StringBuilder(50);
-							NativeWIN32.mciGetErrorString(num2, stringBuilder, 50);
+							NativeWIN32.mciGetErrorString(mciError, stringBuilder, 50);
 							MessageBox.Show(stringBuilder.ToString());
 						}
 					}
 				}
 				// Both sounds use the alias myDivece, so the tip device is closed at zero before
 				// the stop sound opens the alias again.
-				if (num == 0 && this.tipPlay)
+				if (remainSec == 0 && this.tipPlay)
 				{
 					this.tipPlay = false;
 					NativeWIN32.mciSendString("close myDivece", null, 0, IntPtr.Zero);
@@ -668,39 +668,39 @@ namespace FlyClock
 			{
 				// Overtime is shown as minutes:seconds after TimeoutSymbol. Example: 75 s over
 				// shows the symbol then "01:15".
-				TimeSpan timeSpan2 = new TimeSpan(0, 0, -num);
+				TimeSpan timeSpan2 = new TimeSpan(0, 0, -remainSec);
 				this.label1.Text = Properties.Settings.Default.TimeoutSymbol + timeSpan2.Minutes.ToString("D2") + ":" + timeSpan2.Seconds.ToString("D2");
 				this.label1.ForeColor = Properties.Settings.Default.AlertFrontColor;
 				this.BackColor = Properties.Settings.Default.AlertBackColor;
 				if (!this.stopPlay)
 				{
 					this.stopPlay = true;
-					string text2 = Properties.Settings.Default.StopMusic;
+					string stopMusic = Properties.Settings.Default.StopMusic;
 					if (Properties.Settings.Default.EnableStopMusic)
 					{
-						if (!File.Exists(text2))
+						if (!File.Exists(stopMusic))
 						{
-							text2 = Path.GetTempPath() + "StopMusic.wav";
-							if (!File.Exists(text2))
+							stopMusic = Path.GetTempPath() + "StopMusic.wav";
+							if (!File.Exists(stopMusic))
 							{
 								Stream manifestResourceStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.StopMusic.wav");
 								byte[] array2 = new byte[manifestResourceStream2.Length];
 								manifestResourceStream2.Read(array2, 0, array2.Length);
-								FileStream fileStream2 = new FileStream(text2, FileMode.OpenOrCreate, FileAccess.Write);
+								FileStream fileStream2 = new FileStream(stopMusic, FileMode.OpenOrCreate, FileAccess.Write);
 								fileStream2.Write(array2, 0, array2.Length);
 								fileStream2.Flush();
 								fileStream2.Close();
 							}
 						}
-						int num3 = NativeWIN32.mciSendString("open \"" + text2 + "\" alias myDivece", null, 0, IntPtr.Zero);
-						if (num3 == 0)
+						int mciError = NativeWIN32.mciSendString("open \"" + stopMusic + "\" alias myDivece", null, 0, IntPtr.Zero);
+						if (mciError == 0)
 						{
 							NativeWIN32.mciSendString("play myDivece", null, 0, IntPtr.Zero);
 						}
 						else
 						{
 							StringBuilder stringBuilder2 = new StringBuilder(50);
-							NativeWIN32.mciGetErrorString(num3, stringBuilder2, 50);
+							NativeWIN32.mciGetErrorString(mciError, stringBuilder2, 50);
 							MessageBox.Show(stringBuilder2.ToString());
 						}
 					}
@@ -861,7 +861,7 @@ namespace FlyClock
 					commonData.ItemSpStr
 				}, StringSplitOptions.RemoveEmptyEntries);
 				List<string> list = array.ToList();
-				bool flag = false;
+				bool found = false;
 				DateTime t = new DateTime(2000, 1, 1, 0, 0, 0);
 				// The picker value is moved onto 2000-01-01 so the subtraction yields only the
 				// time of day in seconds. Example: 00:05:30 gives 330.
@@ -877,11 +877,11 @@ namespace FlyClock
 					})[0] == wTitle)
 					{
 						list[i] = wTitle + "|" + timeSpan.TotalSeconds.ToString();
-						flag = true;
+						found = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!found)
 				{
 					list.Add(wTitle + "|" + timeSpan.TotalSeconds.ToString());
 				}
@@ -1075,34 +1075,34 @@ namespace FlyClock
 			{
 				if (!string.IsNullOrEmpty(Properties.Settings.Default.TipMusic) && !File.Exists(Properties.Settings.Default.TipMusic))
 				{
-					string text = Path.GetTempPath() + "tipMusic.wav";
-					if (!File.Exists(text))
+					string tipMusic = Path.GetTempPath() + "tipMusic.wav";
+					if (!File.Exists(tipMusic))
 					{
 						Stream manifestResourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.tipMusic.wav");
 						byte[] array = new byte[manifestResourceStream.Length];
 						manifestResourceStream.Read(array, 0, array.Length);
-						FileStream fileStream = new FileStream(text, FileMode.OpenOrCreate, FileAccess.Write);
+						FileStream fileStream = new FileStream(tipMusic, FileMode.OpenOrCreate, FileAccess.Write);
 						fileStream.Write(array, 0, array.Length);
 						fileStream.Flush();
 						fileStream.Close();
 					}
-					Properties.Settings.Default.TipMusic = text;
+					Properties.Settings.Default.TipMusic = tipMusic;
 					Properties.Settings.Default.Save();
 				}
 				if (!string.IsNullOrEmpty(Properties.Settings.Default.StopMusic) && !File.Exists(Properties.Settings.Default.StopMusic))
 				{
-					string text2 = Path.GetTempPath() + "StopMusic.wav";
-					if (!File.Exists(text2))
+					string stopMusic = Path.GetTempPath() + "StopMusic.wav";
+					if (!File.Exists(stopMusic))
 					{
 						Stream manifestResourceStream2 = Assembly.GetExecutingAssembly().GetManifestResourceStream("FlyClock.StopMusic.wav");
 						byte[] array2 = new byte[manifestResourceStream2.Length];
 						manifestResourceStream2.Read(array2, 0, array2.Length);
-						FileStream fileStream2 = new FileStream(text2, FileMode.OpenOrCreate, FileAccess.Write);
+						FileStream fileStream2 = new FileStream(stopMusic, FileMode.OpenOrCreate, FileAccess.Write);
 						fileStream2.Write(array2, 0, array2.Length);
 						fileStream2.Flush();
 						fileStream2.Close();
 					}
-					Properties.Settings.Default.StopMusic = text2;
+					Properties.Settings.Default.StopMusic = stopMusic;
 					Properties.Settings.Default.Save();
 				}
 			}
@@ -1178,7 +1178,7 @@ namespace FlyClock
 			this.timer3.Stop();
 			// The mode of the entry that just expired is applied, then the next entry's delay is
 			// armed. A next delay of zero or less stops the chain and forces the clock visible.
-			int num = this.cil.m_cdinfolist[this.cil.index].mode;
+			int mode = this.cil.m_cdinfolist[this.cil.index].mode;
 			this.cil.index++;
 			if (this.cil.index < this.cil.length)
 			{
@@ -1190,18 +1190,18 @@ namespace FlyClock
 				}
 				else
 				{
-					num = 1;
+					mode = 1;
 				}
 			}
 			else
 			{
 				this.cil.reset();
 			}
-			if (num == 0)
+			if (mode == 0)
 			{
 				this.Hide_Main_Win();
 			}
-			if (num == 1)
+			if (mode == 1)
 			{
 				this.Opacity = Properties.Settings.Default.FormOpacity;
 				base.Visible = true;
@@ -1221,8 +1221,8 @@ namespace FlyClock
 
 		private void timer4_Tick(object sender, EventArgs e)
 		{
-			int num = wil.PPTShowMode();
-			if (num == 2 || num == 3)
+			int mode = wil.PPTShowMode();
+			if (mode == 2 || mode == 3)
 			{
 				// While a dialog is open, TopMost is not re-asserted, so the clock does not cover
 				// it.
